@@ -694,6 +694,8 @@ namespace Bricks4Pocket
 				// first Tick works on a fresh board.
 				presenter.InitializeBoard();
 				ClearBoard(bufferedGraphics);
+				// The cleared board holds no bricks: every cell that is not '0' is drawn first.
+				lastArrayString = Replicate("0", presenter.Width*presenter.Height);
 				// Blocks here until play is cleared by End, Pause or GameOver.
 				DoGame();
 			}
@@ -722,6 +724,9 @@ namespace Bricks4Pocket
 		private void mnuQuit_Click(object sender, System.EventArgs e)
 		{
 			System.Windows.Forms.Application.Exit();
+			// During a game the DoEvents of DoGame takes in the quit message that Exit posts, and
+			// the message loop would wait for ever; so the process is ended here.
+			Environment.Exit(0);
 		}
         #endregion
 
