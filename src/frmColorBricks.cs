@@ -623,10 +623,13 @@ namespace Bricks4Pocket
 				// thread for about 800 ms.
 				Bitmap bmpBrick = BrickBitmaps.Instance.HightlightedRow;		
 				g.DrawImage(bmpBrick, boardCorner.X, boardCorner.Y+(row*16));
+				// Under Mono a drawing reaches the screen only when window messages are taken in.
+				System.Windows.Forms.Application.DoEvents();
 				System.Threading.Thread.Sleep(100);
 
 				bmpBrick = BrickBitmaps.Instance.DarkRow;		
 				g.DrawImage(bmpBrick, boardCorner.X, boardCorner.Y+(row*16));
+				System.Windows.Forms.Application.DoEvents();
 				System.Threading.Thread.Sleep(100);
 			}
 		}
