@@ -99,17 +99,11 @@ namespace Bricks4Pocket.Tests
 			RecordingView view = new RecordingView();
 			BricksPresenter presenter = NewGame(view);
 
-			Repeat(3, presenter.MoveLeft);
-			Drop(presenter, view);
-			presenter.MoveRight();
-			Drop(presenter, view);
-			presenter.Rotate270();
-			Repeat(5, presenter.MoveRight);
-			Drop(presenter, view);
+			PlaceFour(presenter, view, false, 0);
+			PlaceFour(presenter, view, false, 4);
+			PlaceFour(presenter, view, true, 8);
 			Assert.Empty(view.Highlighted);
-			presenter.Rotate270();
-			Repeat(6, presenter.MoveRight);
-			Drop(presenter, view);
+			PlaceFour(presenter, view, true, 9);
 
 			Assert.Equal(new List<int> {15}, view.Highlighted);
 			Assert.Equal("0000000011", view.Row(15));
@@ -123,6 +117,40 @@ namespace Bricks4Pocket.Tests
 			Assert.Equal(0, view.Score);
 			Assert.Equal(0, view.Lines);
 			Assert.Equal(10, view.HiScore);
+		}
+
+		/// <summary>
+		/// Lands a four in a row, lying or upright, with its left cell in column x.
+		/// </summary>
+		private static void PlaceFour(BricksPresenter presenter, RecordingView view, bool upright, int x)
+		{
+			if(upright)
+				presenter.Rotate270();
+			Repeat(3 - x, presenter.MoveLeft);
+			Repeat(x - 3, presenter.MoveRight);
+			Drop(presenter, view);
+		}
+
+		[Fact]
+		public void FourRowsGoAtOnceAndLevelRisesEveryTenLines()
+		{
+			RecordingView view = new RecordingView();
+			BricksPresenter presenter = NewGame(view);
+
+			for(int round=0; round<3; round++)
+			{
+				for(int piece=0; piece<8; piece++)
+					PlaceFour(presenter, view, false, piece % 2 * 4);
+				PlaceFour(presenter, view, true, 8);
+				Assert.Equal(round * 4, view.Lines);
+				PlaceFour(presenter, view, true, 9);
+				Assert.Equal("0000000000", view.Row(15));
+			}
+
+			Assert.Equal(12, view.Lines);
+			Assert.Equal(new List<int> {12, 13, 14, 15}, view.Highlighted.GetRange(8, 4));
+			Assert.Equal(120, view.Score);
+			Assert.Equal(2, presenter.Level);
 		}
 
 		[Fact]
