@@ -21,6 +21,7 @@ namespace Bricks4Pocket
 	public class frmColorBricks : System.Windows.Forms.Form, IView, IInputObserver
 	{
 		string lastArrayString = "";
+		IShape lastNext;
 		private BricksPresenter presenter;
 
         private Input input = new Input();
@@ -105,7 +106,7 @@ namespace Bricks4Pocket
 		{
 			// The Graphics objects and the off-screen bitmap are created only on the first paint;
 			// DisplayBoard and the splash screen draw through them and need this paint to have
-			// happened first.
+			// happened first. Later paints copy the bitmap to the screen.
 			if(firstTime)
 			{
                 // allowing the device to respond to any user input even
@@ -120,6 +121,12 @@ namespace Bricks4Pocket
 				bufferedGraphics = Graphics.FromImage(bufferedBitmap);
 				LoadSplashScreen(BricksGraphics);
 				firstTime = false;
+			}
+			else
+			{
+				// Once the form has been covered, the board and the next brick are drawn again.
+				e.Graphics.DrawImage(bufferedBitmap, 0, 0);
+				DisplayNext(lastNext);
 			}
 		}
         /// <summary>
@@ -145,7 +152,7 @@ namespace Bricks4Pocket
 
 			StringBuilder sbScreenString = new StringBuilder();
 			char char0 = "0".ToCharArray()[0];
-			SolidBrush solidColorBrush = new SolidBrush(Color.Black);
+			Brush solidColorBrush = Brushes.Black;
 
 			// charNum walks the string row by row: cell (x, y) is at y*width + x, e.g. (3, 2) on a
 			// board 10 wide is character 23.
@@ -232,12 +239,12 @@ namespace Bricks4Pocket
         /// <param name="next">Next brick that will come down the column to hit the board at the top.</param>
         private void DisplayNext(IShape next)
 		{
-			Graphics g = this.CreateGraphics();
-
 			if(next == null)
 				return;
-			
-			SolidBrush solidColorBrush = new SolidBrush(Color.Black);
+			lastNext = next;
+
+			Graphics g = this.CreateGraphics();
+			Brush solidColorBrush = Brushes.Black;
 			// The next-brick area is cleared as 4 by 3 cells, 64 by 48 pixels at nextCorner.
 			// ShapeArray is indexed [x, y] like the board.
 			g.FillRectangle(solidColorBrush
@@ -258,7 +265,7 @@ namespace Bricks4Pocket
 					if(brick == null)
 					{
 						numColor = 0;
-						solidColorBrush = new SolidBrush(Color.Black);
+						solidColorBrush = Brushes.Black;
 						g.FillRectangle(solidColorBrush
 							, nextCorner.X + (j*16)
 							, nextCorner.Y + (i*16)
@@ -274,6 +281,7 @@ namespace Bricks4Pocket
 					}
 				}
 			}
+			g.Dispose();
 		}
 
 		private void AddControl(System.Windows.Forms.Control control)
@@ -312,6 +320,7 @@ namespace Bricks4Pocket
 			// Clearing play ends the DoGame loop, which then returns from the menu handler that
 			// started it.
 			mnuPauseResume.Enabled = false;
+			mnuPauseResume.Text = "Pause";
 			mnuStartEnd.Text = "Start";
 			play = false;
 			ClearBoard(BricksGraphics);
@@ -327,6 +336,7 @@ namespace Bricks4Pocket
 		{
 			Graphics g = this.CreateGraphics();
 			HighlightRow(g, row);
+			g.Dispose();
 		}
 
         /// <summary>
@@ -349,9 +359,9 @@ namespace Bricks4Pocket
                 System.Windows.Forms.Application.DoEvents();
 
                 // The fall delay shrinks by 150 ms per level: level 1 waits 650 ms and level 5
-                // waits 50 ms. From level 6 the value is zero or negative, so the wait loop is
-                // skipped and Tick runs on every pass.
-                int interval = (INITIAL_INTERVAL - (INTERVAL_DECREMENT * presenter.Level * 3));
+                // waits 50 ms. From level 6 it stays at 50 ms, so keys are still polled between
+                // falls.
+                int interval = Math.Max(INTERVAL_DECREMENT, (INITIAL_INTERVAL - (INTERVAL_DECREMENT * presenter.Level * 3)));
                 Int64 interval_ms = interval;
                 Int64 start = sw.CurrentTick();
                 Int64 delta = sw.DeltaTime_ms(sw.CurrentTick(), start);
@@ -441,7 +451,7 @@ namespace Bricks4Pocket
 				// The border sits one pixel outside the cells, and DrawRectangle covers width+1
 				// pixels, so with Width 10 the lines fall at x 3 and 164 around cells spanning 4
 				// to 163.
-				g.DrawRectangle(new Pen(Color.White)
+				g.DrawRectangle(Pens.White
 					, boardCorner.X - 1
 					, boardCorner.Y - 1
 					, 16*presenter.Width + 1
@@ -459,7 +469,7 @@ namespace Bricks4Pocket
 			// Fill the area of the board with black
 			if(presenter != null)
 			{
-				g.FillRectangle(new SolidBrush(Color.Black)
+				g.FillRectangle(Brushes.Black
 					, boardCorner.X
 					, boardCorner.Y
 					, 16*presenter.Width
@@ -479,7 +489,7 @@ namespace Bricks4Pocket
             _assembly = Assembly.GetExecutingAssembly();
 
             // Drawn in black to erase the white border that DrawBorder leaves around the board.
-            g.DrawRectangle(new Pen(Color.Black)
+            g.DrawRectangle(Pens.Black
                            , boardCorner.X - 1
                            , boardCorner.Y - 1
                            , 16 * presenter.Width + 1
@@ -518,7 +528,7 @@ namespace Bricks4Pocket
 				DrawImageAndText(bufferedGraphics, blockBitmap
                     , new Point(boardCorner.X, boardCorner.Y)
                     , new string[] { title }
-                    , new Brush[] { new SolidBrush(Color.Red) }
+                    , new Brush[] { Brushes.Red }
 					, new Point[] { new Point(titleX, y) }
 					, new Font[] { titleFont });
                 g.DrawImage(bufferedBitmap, 0, 0);
@@ -529,7 +539,7 @@ namespace Bricks4Pocket
 				DrawImageAndText(bufferedGraphics, blockBitmap
                     , new Point(boardCorner.X, boardCorner.Y)
 					, new string[] {title, firstLine}
-                    , new Brush[] { new SolidBrush(Color.Red), new SolidBrush(Color.Yellow) }
+                    , new Brush[] { Brushes.Red, Brushes.Yellow }
 					, new Point[] { new Point(titleX, titleY), new Point(firstLineX, y) }
 					, new Font[] { titleFont, firstLineFont });
                 g.DrawImage(bufferedBitmap, 0, 0);
@@ -540,11 +550,15 @@ namespace Bricks4Pocket
 				DrawImageAndText(bufferedGraphics, blockBitmap
                     , new Point(boardCorner.X, boardCorner.Y)
 					, new string[] {title, firstLine, secondLine}
-                    , new Brush[] { new SolidBrush(Color.Red), new SolidBrush(Color.Yellow), new SolidBrush(Color.Yellow) }
+                    , new Brush[] { Brushes.Red, Brushes.Yellow, Brushes.Yellow }
 					, new Point[] { new Point(titleX, titleY), new Point(firstLineX, firstLineY), new Point(secondLineX, y) }
 					, new Font[] { titleFont, firstLineFont, secondLineFont });
                 g.DrawImage(bufferedBitmap, 0, 0);
             }
+			blockBitmap.Dispose();
+			titleFont.Dispose();
+			firstLineFont.Dispose();
+			secondLineFont.Dispose();
 		}
         /// <summary>
         /// Helper function to draw an image and text on an off-screen
@@ -685,7 +699,8 @@ namespace Bricks4Pocket
 		private void mnuStartEnd_Click(object sender, System.EventArgs e)
 		{
 			System.Windows.Forms.Application.DoEvents();
-			if(play == true)
+			// A paused game, whose pause item reads Resume, is ended too.
+			if(play == true || mnuPauseResume.Text == "Resume")
 			{
 				GameOver();
 			}

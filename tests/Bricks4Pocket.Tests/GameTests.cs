@@ -1,5 +1,6 @@
 using System;
 using System.Drawing;
+using System.Reflection;
 using System.Windows.Forms;
 using Xunit;
 
@@ -47,7 +48,7 @@ namespace Bricks4Pocket.Tests
 		}
 
 		[Fact]
-		public void SplashThenStartPlaysLeftKeyMovesEndStops()
+		public void SplashThenStartPlaysLeftKeyMovesPauseHoldsEndStops()
 		{
 			frmColorBricks form = new frmColorBricks();
 			try
@@ -58,7 +59,9 @@ namespace Bricks4Pocket.Tests
 					Assert.NotEqual(Color.Black.ToArgb(), splash.GetPixel(80, 20).ToArgb());
 
 				MenuItem startEnd = form.Menu.MenuItems[0].MenuItems[0];
+				MenuItem pauseResume = form.Menu.MenuItems[0].MenuItems[1];
 				int before = -1, after = -1;
+				bool restarted = false;
 				string lines = null;
 				Timer timer = new Timer();
 				timer.Interval = 1500;
@@ -71,19 +74,85 @@ namespace Bricks4Pocket.Tests
 						Application.FilterMessage(ref up);
 						return;
 					}
+					if(after != -1)
+					{
+						// End did not end the paused game but began one; this ends it.
+						restarted = true;
+						timer.Stop();
+						startEnd.PerformClick();
+						return;
+					}
 					after = LeftmostBrickX(form);
 					lines = form.Controls["txtLines"].Text;
 					timer.Stop();
-					startEnd.PerformClick();
+					pauseResume.PerformClick();
 				};
 				timer.Start();
-				// Runs the game until the timer chooses End.
+				// Runs the game until the timer chooses Pause.
 				startEnd.PerformClick();
 
 				Assert.True(before > 16, "a brick falls in the middle");
 				Assert.Equal(before - 16, after);
 				Assert.Equal("0", lines);
+				Assert.Equal("Resume", pauseResume.Text);
+				// The paused board is drawn again when the form is repainted.
+				form.Refresh();
+				Pump(300);
+				Assert.Equal(after, LeftmostBrickX(form));
+
+				timer.Start();
+				startEnd.PerformClick();
+				timer.Stop();
+				Assert.False(restarted, "End on a paused game ends it");
 				Assert.Equal("Start", startEnd.Text);
+				Assert.Equal("Pause", pauseResume.Text);
+			}
+			finally
+			{
+				InputBuffer.Instance.observers.Remove(form);
+				form.Dispose();
+			}
+		}
+
+		[Fact]
+		public void KeysStillSteerFromLevelSix()
+		{
+			frmColorBricks form = new frmColorBricks();
+			try
+			{
+				form.Show();
+				Pump(1000);
+				object presenter = typeof(frmColorBricks).GetField("presenter", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form);
+				FieldInfo level = presenter.GetType().GetField("level", BindingFlags.NonPublic | BindingFlags.Instance);
+				MenuItem startEnd = form.Menu.MenuItems[0].MenuItems[0];
+				int before = -1, after = -1;
+				DateTime sent = DateTime.MaxValue;
+				Timer timer = new Timer();
+				timer.Interval = 50;
+				timer.Tick += delegate
+				{
+					level.SetValue(presenter, 6);
+					if(sent == DateTime.MaxValue)
+					{
+						before = LeftmostBrickX(form);
+						// The splash fills the board until the first shape is drawn.
+						if(before <= 0)
+							return;
+						Message up = Message.Create(form.Handle, WM_KEYUP, (IntPtr)LEFT, IntPtr.Zero);
+						Application.FilterMessage(ref up);
+						sent = DateTime.Now;
+						return;
+					}
+					if(DateTime.Now < sent.AddMilliseconds(250))
+						return;
+					after = LeftmostBrickX(form);
+					timer.Stop();
+					startEnd.PerformClick();
+				};
+				timer.Start();
+				startEnd.PerformClick();
+
+				Assert.Equal(before - 16, after);
 			}
 			finally
 			{
