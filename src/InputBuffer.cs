@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Windows.Forms;
 
 namespace Bricks4Pocket
 {
@@ -49,14 +50,14 @@ namespace Bricks4Pocket
         /// <param name="key">The key pressed by the user to be added to the stack.</param>
         public void Push(int key)
         {
-            // Only 37, 38, 39 and 40 are stored; ProcessBuffer maps them to left, up, right and
+            // Only the four arrow keys are stored; ProcessBuffer maps them to left, up, right and
             // down, and every other value is dropped.
             switch (key)
             {
-                case 37:
-                case 39:
-                case 40:
-                case 38:
+                case (int)Keys.Left:
+                case (int)Keys.Right:
+                case (int)Keys.Down:
+                case (int)Keys.Up:
                     stack.Push(key);
                     break;
                 default:
@@ -84,7 +85,7 @@ namespace Bricks4Pocket
             {
                 int key = stack.Pop();
 
-                if (key == 37)
+                if (key == (int)Keys.Left)
                 {
                     // Every registered observer gets the call, and an observer added twice is
                     // called twice.
@@ -93,21 +94,21 @@ namespace Bricks4Pocket
                         observer.MoveLeft();
                     }
                 }
-                if (key == 39)
+                if (key == (int)Keys.Right)
                 {
                     foreach (IInputObserver observer in observers)
                     {
                         observer.MoveRight();
                     }
                 }
-                if (key == 38)
+                if (key == (int)Keys.Up)
                 {
                     foreach (IInputObserver observer in observers)
                     {
                         observer.MoveUp();
                     }
                 }
-                if (key == 40)
+                if (key == (int)Keys.Down)
                 {
                     foreach (IInputObserver observer in observers)
                     {

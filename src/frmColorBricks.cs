@@ -658,15 +658,15 @@ namespace Bricks4Pocket
             input.Update();
             // Only a key release pushes a value, so holding a key yields one move. The stack hands
             // back the last push first, so keys released in the same poll are handled in the order
-            // 38, 40, 39, 37.
-            if (input.KeyJustReleased(37))
-                InputBuffer.Instance.Push(37);
-            if (input.KeyJustReleased(39))
-                InputBuffer.Instance.Push(39);
-            if (input.KeyJustReleased(40))
-                InputBuffer.Instance.Push(40);
-            if (input.KeyJustReleased(38))
-                InputBuffer.Instance.Push(38);
+            // Up, Down, Right, Left.
+            if (input.KeyJustReleased((int)Keys.Left))
+                InputBuffer.Instance.Push((int)Keys.Left);
+            if (input.KeyJustReleased((int)Keys.Right))
+                InputBuffer.Instance.Push((int)Keys.Right);
+            if (input.KeyJustReleased((int)Keys.Down))
+                InputBuffer.Instance.Push((int)Keys.Down);
+            if (input.KeyJustReleased((int)Keys.Up))
+                InputBuffer.Instance.Push((int)Keys.Up);
 		}
 
         #region IInputObserver implementation

@@ -12,7 +12,6 @@ namespace Bricks4Pocket.Tests
 	public class GameTests
 	{
 		private const int WM_KEYUP = 0x0101;
-		private const int LEFT = 37;
 
 		/// <summary>
 		/// The board as it stands on the screen.
@@ -70,7 +69,7 @@ namespace Bricks4Pocket.Tests
 					if(before == -1)
 					{
 						before = LeftmostBrickX(form);
-						Message up = Message.Create(form.Handle, WM_KEYUP, (IntPtr)LEFT, IntPtr.Zero);
+						Message up = Message.Create(form.Handle, WM_KEYUP, (IntPtr)Keys.Left, IntPtr.Zero);
 						Application.FilterMessage(ref up);
 						return;
 					}
@@ -138,7 +137,7 @@ namespace Bricks4Pocket.Tests
 						// The splash fills the board until the first shape is drawn.
 						if(before <= 0)
 							return;
-						Message up = Message.Create(form.Handle, WM_KEYUP, (IntPtr)LEFT, IntPtr.Zero);
+						Message up = Message.Create(form.Handle, WM_KEYUP, (IntPtr)Keys.Left, IntPtr.Zero);
 						Application.FilterMessage(ref up);
 						sent = DateTime.Now;
 						return;

@@ -39,17 +39,17 @@ namespace Bricks4Pocket.Tests
 		{
 			Input input = new Input();
 
-			Receive(input, WM_KEYDOWN, 37);
+			Receive(input, WM_KEYDOWN, (int)Keys.Left);
 			input.Update();
-			Assert.False(input.KeyJustReleased(37));
+			Assert.False(input.KeyJustReleased((int)Keys.Left));
 
-			Receive(input, WM_KEYUP, 37);
+			Receive(input, WM_KEYUP, (int)Keys.Left);
 			input.Update();
-			Assert.True(input.KeyJustReleased(37));
-			Assert.False(input.KeyJustReleased(39));
+			Assert.True(input.KeyJustReleased((int)Keys.Left));
+			Assert.False(input.KeyJustReleased((int)Keys.Right));
 
 			input.Update();
-			Assert.False(input.KeyJustReleased(37));
+			Assert.False(input.KeyJustReleased((int)Keys.Left));
 		}
 
 		[Fact]
@@ -59,8 +59,8 @@ namespace Bricks4Pocket.Tests
 			InputBuffer.Instance.AddObserver(observer);
 			try
 			{
-				foreach(int key in new int[] {37, 65, 38, 13, 39, 40})
-					InputBuffer.Instance.Push(key);
+				foreach(Keys key in new Keys[] {Keys.Left, Keys.A, Keys.Up, Keys.Enter, Keys.Right, Keys.Down})
+					InputBuffer.Instance.Push((int)key);
 				InputBuffer.Instance.ProcessBuffer();
 			}
 			finally
