@@ -159,8 +159,7 @@ namespace Bricks4Pocket
         {
             get
             {
-                // Copies the stack only to count it; the result equals the number of pending keys.
-                return stack.ToArray().Length;
+                return stack.Count;
             }
         }
     }

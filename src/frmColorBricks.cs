@@ -2,7 +2,6 @@ using System;
 using System.Drawing;
 using System.Collections;
 using System.Windows.Forms;
-using System.Text;
 
 using Bricks4Pocket.Core.Shapes;
 using System.Reflection;
@@ -150,10 +149,6 @@ namespace Bricks4Pocket
 			if(arrayString == "")
 				arrayString = Replicate("0", presenter.Width*presenter.Height);
 
-			StringBuilder sbScreenString = new StringBuilder();
-			char char0 = "0".ToCharArray()[0];
-			Brush solidColorBrush = Brushes.Black;
-
 			// charNum walks the string row by row: cell (x, y) is at y*width + x, e.g. (3, 2) on a
 			// board 10 wide is character 23.
 			int charNum = 0;
@@ -169,24 +164,21 @@ namespace Bricks4Pocket
 						// The brick array is indexed [x, y], column first, unlike the row-first
 						// order of the string.
 						IBrick brick = brickArray[x,y];
-						int numColor = 0;
 						if(brick == null)
 						{
-							numColor = 0;
 							// Cells are 16 pixels square and offset by boardCorner, so cell (3, 2)
 							// starts at pixel (52, 36).
-							bufferedGraphics.FillRectangle(solidColorBrush
+							bufferedGraphics.FillRectangle(Brushes.Black
 								, boardCorner.X + (x*16)
 								, boardCorner.Y + (y*16)
 								, 16, 16);
 						}
 						else
 						{
-							numColor = (int)brick.ShapeColor;
 							DrawBrick(bufferedGraphics
 								, boardCorner.X + (x*16)
 								, boardCorner.Y + (y*16)
-								, numColor);
+								, (int)brick.ShapeColor);
 						}
 					}
 					charNum++;
@@ -213,24 +205,6 @@ namespace Bricks4Pocket
             txtLines.Text = lines.ToString();
             txtLevel.Text = level.ToString();
 
-			string nextShape = next.ShapeString;
-			int nextHeight = next.Height;
-			int nextWidth = next.Width;
-
-			StringBuilder sbNext = new StringBuilder();
-
-			int j=0;
-			for(int i=0; i<nextHeight; i++)
-			{
-				for(int k=0; k<nextWidth; k++)
-				{
-					string thisChar = nextShape[j].ToString();
-					sbNext.Append(thisChar);
-					j++;
-				}
-				sbNext.Append(" ");
-			}
-            
             DisplayNext(next);
         }
         /// <summary>
@@ -244,40 +218,31 @@ namespace Bricks4Pocket
 			lastNext = next;
 
 			Graphics g = this.CreateGraphics();
-			Brush solidColorBrush = Brushes.Black;
 			// The next-brick area is cleared as 4 by 3 cells, 64 by 48 pixels at nextCorner.
 			// ShapeArray is indexed [x, y] like the board.
-			g.FillRectangle(solidColorBrush
+			g.FillRectangle(Brushes.Black
 				, nextCorner.X
 				, nextCorner.Y
 				, 4*16, 3*16);
-
-			string nextShape = next.ShapeString;
-
-			StringBuilder sbNext = new StringBuilder();
 
 			for(int i=0; i<next.Height; i++)
 			{
 				for(int j=0; j<next.Width;j++)
 				{
 					IBrick brick = next.ShapeArray[j,i];
-					int numColor = 0;
 					if(brick == null)
 					{
-						numColor = 0;
-						solidColorBrush = Brushes.Black;
-						g.FillRectangle(solidColorBrush
+						g.FillRectangle(Brushes.Black
 							, nextCorner.X + (j*16)
 							, nextCorner.Y + (i*16)
 							, 16, 16);
 					}
 					else
 					{
-						numColor = (int)brick.ShapeColor;
 						DrawBrick(g
 							, nextCorner.X + (j*16)
 							, nextCorner.Y + (i*16)
-							, numColor);
+							, (int)brick.ShapeColor);
 					}
 				}
 			}
@@ -362,14 +327,13 @@ namespace Bricks4Pocket
                 // waits 50 ms. From level 6 it stays at 50 ms, so keys are still polled between
                 // falls.
                 int interval = Math.Max(INTERVAL_DECREMENT, (INITIAL_INTERVAL - (INTERVAL_DECREMENT * presenter.Level * 3)));
-                Int64 interval_ms = interval;
                 Int64 start = sw.CurrentTick();
                 Int64 delta = sw.DeltaTime_ms(sw.CurrentTick(), start);
 
                 // Busy-wait that polls keys and dispatches them until the interval has passed;
                 // each key handled spends about 80 ms inside ProcessBuffer, and that time counts
                 // toward the same interval.
-                while (delta < interval_ms)
+                while (delta < interval)
                 {
                     StoreInputBuffer();
                     InputBuffer.Instance.ProcessBuffer();
